@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using Microsoft.Win32;
-using MGRAPP.MGRLogger;
+using talvora.Standard.velderel;
 
 
 namespace VelbeRel
