@@ -19,6 +19,7 @@ public class VelbeRelTests
         Assert.Equal("&amp;&lt;&gt;&quot;&#39;", clsUtil.replaceEntityReference("&<>\"'"));
         Assert.Equal("&<>\"'", clsUtil.replaceEntity("&amp;&lt;&gt;&quot;&#39;"));
         Assert.Equal("&#39;", clsUtil.replaceEntityReference("&#39;"));
+        Assert.Equal("&lt;&quot;", clsUtil.replaceEntity(clsUtil.replaceEntityReference("&lt;&quot;")));
         Assert.Null(clsUtil.replaceEntityReference(null));
         Assert.Null(clsUtil.replaceEntity(null));
     }

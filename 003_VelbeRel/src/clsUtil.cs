@@ -130,8 +130,8 @@ namespace VelbeRel
 
                 strReturn = value;
                 // Each Replace works on the output of the one before it, so the order of these
-                // steps changes the result.
-                strReturn = strReturn.Replace("&amp;", "&");
+                // steps changes the result: "&amp;" is decoded last, so that an escaped entity
+                // such as "&amp;lt;" comes back as the text "&lt;".
                 strReturn = strReturn.Replace("&lt;", "<");
                 strReturn = strReturn.Replace("&gt;", ">");
                 strReturn = strReturn.Replace("&gt;", "\"");
@@ -142,6 +142,7 @@ namespace VelbeRel
                 strReturn = strReturn.Replace("<br>", System.Environment.NewLine);
                 strReturn = strReturn.Replace("<BR>", System.Environment.NewLine);
                 strReturn = strReturn.Replace("&quot;", "\"");
+                strReturn = strReturn.Replace("&amp;", "&");
             }
             catch (Exception ex)
             {
