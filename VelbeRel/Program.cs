@@ -14,7 +14,7 @@ namespace VelbeRel
             //二重起動チェック
             if (clsUtil.PrevInstance()) return;
 
-            SystemSettings.RoadConfig();
+            SystemSettings.LoadConfig();
             Application.Run(new frmMain());
         }
     }

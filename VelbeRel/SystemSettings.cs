@@ -43,7 +43,7 @@ namespace VelbeRel
         private static int _DefaultLeft = 0;
 
         /// <summary>
-        /// Support, VersionInfo and DownLoadSite are loaded by RoadConfig but never written back by
+        /// Support, VersionInfo and DownLoadSite are loaded by LoadConfig but never written back by
         /// SaveConfig.
         /// </summary>
         private static string _Support = string.Empty;
@@ -139,7 +139,7 @@ namespace VelbeRel
         /// <summary>
         /// 载入配置文件
         /// </summary>
-        public static void RoadConfig()
+        public static void LoadConfig()
         {
             // Any exception is rethrown to the caller, so a missing or malformed key stops loading
             // partway through.
@@ -227,7 +227,7 @@ namespace VelbeRel
 
 
                 // The whole document is rewritten. ConfigurationManager caches appSettings for the
-                // process, so calling RoadConfig again will not see these values until that
+                // process, so calling LoadConfig again will not see these values until that
                 // section is refreshed.
                 xmlDoc.Save(CurrentConfigPath);
             }

@@ -33,7 +33,7 @@ public class VelbeRelTests
     [Fact]
     public void SaveConfig_WritesTheWindowSettingsBesideVelbeRelExe()
     {
-        SystemSettings.RoadConfig();
+        SystemSettings.LoadConfig();
         Assert.Equal("False", SystemSettings.TopMost);
         Assert.Equal("1", SystemSettings.Opacity);
         Assert.Equal("False", SystemSettings.TrayON);
@@ -68,7 +68,7 @@ public class VelbeRelTests
     [Fact]
     public void MainWindow_OpensWithTheSettings_AndSavesWhereItWasClosed()
     {
-        SystemSettings.RoadConfig();
+        SystemSettings.LoadConfig();
         SystemSettings.TopMost = "True";
         SystemSettings.Opacity = "0.5";
         using (var form = new frmMain())
