@@ -174,16 +174,14 @@ namespace VelbeRel
             try
             {
                 Assembly CurrentAssembly = Assembly.GetExecutingAssembly();
-                string CurrentConfigPath = null;
                 // The file is located beside the executing assembly under a fixed name, so saving
                 // writes there no matter which configuration file ConfigurationManager actually
                 // read.
-                CurrentConfigPath = Path.GetDirectoryName(CurrentAssembly.Location) + @"\VelbeRel.exe.config";
+                string CurrentConfigPath = Path.GetDirectoryName(CurrentAssembly.Location) + @"\VelbeRel.exe.config";
 
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(CurrentConfigPath);
 
-                XmlNode NodeContent = xmlDoc["configuration"]["appSettings"];
                 // Only existing add elements are rewritten. A key absent from the file is not
                 // created, and comments or other node types are skipped by the name check.
                 foreach (XmlNode xn in xmlDoc["configuration"]["appSettings"])

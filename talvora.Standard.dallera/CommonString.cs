@@ -89,7 +89,7 @@ namespace talvora.Standard.dallera
 				foreach (byte b in lbytes) {
 					// Each byte is written in hex without zero padding, so a byte below 0x10
 					// yields one digit and the output cannot always be split back into bytes.
-					lstrHex += Convert.ToString(Convert.ToInt32(b), 16) ;
+					lstrHex += Convert.ToString(b, 16) ;
 				}
 			
 				return lstrHex;
